@@ -199,7 +199,7 @@ namespace SecurityModel
             Xml myXml = Xml.Format(sampleFile);
             int stringLength = myXml.Value.Length;
             _rule = PluginContext.RuntimeContext.RulesEngine.Rule["useradapter", "inmemory"];
-            string result = (string)_rule.Execute(myXml.Value);
+            string result = ((Xml)_rule.Execute(myXml.Value)).Value;
             MessageBox.Show(result);
             
         }
