@@ -6,7 +6,7 @@ namespace Lorvolin.MES.Common.Library
 {
     public class Xml
     {
-        public Xml(string value) { Value = value; }
+        Xml(string value) { Value = value; }
 
         public string Value { get; private set; }
 
