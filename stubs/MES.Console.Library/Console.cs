@@ -65,7 +65,8 @@ namespace Lorvolin.MES.Console.Library
 
     public class PluginContext
     {
-        readonly List<IMessageProcessor> _processors = new List<IMessageProcessor>();
+        /// <summary>This plug-in's own surfaces, for routed messages.</summary>
+        readonly MessagingPipeline _surfaces = new MessagingPipeline();
 
         public PluginContext(string name, RuntimeContext runtimeContext, MessagingPipeline messagingPipeline)
         {
@@ -81,14 +82,13 @@ namespace Lorvolin.MES.Console.Library
         /// <summary>Registers a surface of this plug-in for routed messages and for the pipeline's broadcasts.</summary>
         public void Register(IMessageProcessor processor)
         {
-            _processors.Add(processor);
+            _surfaces.Register(processor);
             MessagingPipeline.Register(processor);
         }
 
         public void RouteMessage<T>(string filter, T message)
         {
-            foreach (IMessageProcessor processor in _processors)
-                processor.ProcessMessage(filter, message);
+            _surfaces.Deliver(filter, message);
         }
     }
 
@@ -102,6 +102,11 @@ namespace Lorvolin.MES.Console.Library
         }
 
         public void BroadcastEvent(object sender, string filter, string message)
+        {
+            Deliver(filter, message);
+        }
+
+        internal void Deliver<T>(string filter, T message)
         {
             foreach (IMessageProcessor processor in _processors)
                 processor.ProcessMessage(filter, message);
