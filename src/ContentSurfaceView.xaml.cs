@@ -197,7 +197,6 @@ namespace SecurityModel
             // throws before any rule is looked up.
             string sampleFile = System.IO.File.ReadAllText(@"sample.txt.sql");
             Xml myXml = Xml.Format(sampleFile);
-            int stringLength = myXml.Value.Length;
             _rule = PluginContext.RuntimeContext.RulesEngine.Rule["useradapter", "inmemory"];
             string result = ((Xml)_rule.Execute(myXml.Value)).Value;
             MessageBox.Show(result);
@@ -209,7 +208,6 @@ namespace SecurityModel
         {
             string sampleFile = System.IO.File.ReadAllText(@"sample.txt.sql");
             Xml myXml = Xml.Format(sampleFile);
-            int stringLength = myXml.Value.Length;
             _rule = PluginContext.RuntimeContext.RulesEngine.Rule["useradapter", "inmemory"];
 
             // The callback touches WPF objects, which may only be used on their owning thread. The
@@ -224,7 +222,6 @@ namespace SecurityModel
         {
             string sampleFile = System.IO.File.ReadAllText(@"sample.txt.sql");
             Xml myXml = Xml.Format(sampleFile);
-            int stringLength = myXml.Value.Length;
             // All Large File buttons use useradapter/inmemory. Only the transport differs: none,
             // activation_server or solstice.
             _rule = PluginContext.RuntimeContext.RulesEngine.Rule["useradapter", "inmemory"];
@@ -248,7 +245,6 @@ namespace SecurityModel
         {
             string sampleFile = System.IO.File.ReadAllText(@"sample.txt.sql");
             Xml myXml = Xml.Format(sampleFile);
-            int stringLength = myXml.Value.Length;
             _rule = PluginContext.RuntimeContext.RulesEngine.Rule["useradapter", "inmemory"];
 
             AsyncRuleCompletedDelegate func = (result) =>

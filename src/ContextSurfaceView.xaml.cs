@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using Lorvolin.MES.Console.Library;
 using System.Windows;
-using System.Threading;
 
 namespace SecurityModel
 {
@@ -25,7 +24,6 @@ namespace SecurityModel
 
         void btnTest_Click(object sender, RoutedEventArgs e)
         {                        
-            int mtid = Thread.CurrentThread.ManagedThreadId;
             string pname = this.PluginContext.Name;
             // This plugin's name is passed as both of the first two arguments.
             this.PluginContext.MessagingPipeline.BroadcastEvent(pname, pname, "this is a test message");
