@@ -8,7 +8,7 @@ namespace SecurityModel.Plugin.Library
     /// </summary>
     public class SampleUserControl : UserControl
     {
-        #region components from inittl
+        #region Components
 
         private Button btnTestClick;
         private System.ComponentModel.IContainer components = null;
